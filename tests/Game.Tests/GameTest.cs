@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts the game afresh from scene 0, with saved values and static fields reset.</summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        UnityEngine.Random.InitState(1);
+        bg_move.time = 1;
+        main.istiankong = false;
+        main.isyy = false;
+        player_move.ischangeSM = false;
+        player_move.ischangePX = false;
+        SoundControl.ins = null;
+        Singlezy<CallAndroid>.GetInstance = null;
+        foreach (Dictionary<int, bool> d in new[] { player_inspector.cj, player_inspector.dj, player_inspector.cw,
+            player_inspector.zq, player_inspector.js, player_inspector.zy }) d.Clear();
+        Host.Start();
+    }
+
+    protected static void Run(params string[] lines)
+    {
+        foreach (string line in lines) Host.Run(line);
+    }
+
+    protected static GameObject Find(string name)
+    {
+        return Host.Find(name);
+    }
+}
