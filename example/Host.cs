@@ -94,10 +94,15 @@ public static class Host
         }
     }
 
-    /// <summary>The first active object of that name, or null.</summary>
+    /// <summary>The first active object of that name, or whose path ends in it ("js/0"), or null.</summary>
     public static GameObject Find(string name)
     {
-        return Active().FirstOrDefault(g => g.name == name);
+        return Active().FirstOrDefault(g => g.name == name || Path(g).EndsWith("/" + name));
+    }
+
+    static string Path(GameObject g)
+    {
+        return g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
     }
 
     static void Show(GameObject g, string indent)

@@ -12,6 +12,9 @@ public static partial class Scenes
             case 0:
                 Obj("HealthGameAdvice").AddComponent<HealthGameAdvice>();
                 break;
+            case 1:
+                Menu();
+                break;
             default:
                 Console.WriteLine("-- scene " + n + " is not made yet");
                 return;

@@ -13,12 +13,11 @@ public class maneyContrl : MonoBehaviour {
 	
     public void jinBtn()
     {
-        // The label text is refreshed from PlayerPrefs in every Update, so this deduction changes
-        // only the display and is overwritten on the next frame.
-        if (int.Parse(jinbi.text) >= 1000)
+        // The price is taken from the saved coins; Update shows them on the label.
+        if (PlayerPrefs.GetInt("jinbi") >= 1000)
         {            
             Debug.Log(int.Parse(jinbi.text) - 1000);
-            jinbi.text = (int.Parse(jinbi.text) - 1000).ToString();
+            PlayerPrefs.SetInt("jinbi", PlayerPrefs.GetInt("jinbi") - 1000);
            
             chenggongPane.SetActive(true);
         }
@@ -29,12 +28,11 @@ public class maneyContrl : MonoBehaviour {
     }
     public void huanBtn()
     {
-        // As with coins, the reduced energy value is not saved, so Update puts back the stored
-        // "huanneng" value.
-        if (int.Parse(huanneng.text) >= 20)
+        // As with coins, the price is taken from the saved "huanneng" value.
+        if (PlayerPrefs.GetInt("huanneng") >= 20)
         {
            
-            huanneng.text = (int.Parse(huanneng.text)-20).ToString();
+            PlayerPrefs.SetInt("huanneng", PlayerPrefs.GetInt("huanneng") - 20);
             chenggongPane.SetActive(true);
         }
         else

@@ -197,8 +197,12 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Report(e.InnerException);
-                return null;
             }
+            catch (ArgumentException e)
+            {
+                Report(e);
+            }
+            return null;
         }
 
         public static bool Has(Component target, string method, int argCount)

@@ -5,7 +5,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts the game afresh from scene 0, with saved values and static fields reset.</summary>
-public abstract class GameTest
+public abstract class GameTest : System.IDisposable
 {
     protected GameTest()
     {
@@ -22,6 +22,12 @@ public abstract class GameTest
         foreach (Dictionary<int, bool> d in new[] { player_inspector.cj, player_inspector.dj, player_inspector.cw,
             player_inspector.zq, player_inspector.js, player_inspector.zy }) d.Clear();
         Host.Start();
+    }
+
+    /// <summary>No script threw during the test.</summary>
+    public void Dispose()
+    {
+        Assert.Empty(Engine.Errors);
     }
 
     protected static void Run(params string[] lines)
