@@ -39,7 +39,10 @@ public static class Host
         printed = Engine.AndroidCalls.Count;
     }
 
-    /// <summary>One typed line: wait, key, send, click, touch, leave or show.</summary>
+    /// <summary>
+    /// One typed line: wait, key, send, click, touch, leave or show. A button's message goes to the
+    /// scene's objects that have the method: copies made at run time are no button's target.
+    /// </summary>
     public static void Run(string line)
     {
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -57,7 +60,7 @@ public static class Host
             case "send/3":
                 object arg = null;
                 if (w.Length == 3) arg = int.TryParse(w[2], out int n) ? n : (object)Find(w[2]) ?? w[2];
-                foreach (GameObject g in Active().Where(g => g.GetComponents<MonoBehaviour>().Any(s => Engine.Has(s, w[1], w.Length - 2))).ToList())
+                foreach (GameObject g in Active().Where(g => !g.name.EndsWith("(Clone)") && g.GetComponents<MonoBehaviour>().Any(s => Engine.Has(s, w[1], w.Length - 2))).ToList())
                 {
                     g.SendMessage(w[1], arg);
                 }
@@ -97,7 +100,7 @@ public static class Host
     /// <summary>The first active object of that name, or whose path ends in it ("js/0"), or null.</summary>
     public static GameObject Find(string name)
     {
-        return Active().FirstOrDefault(g => g.name == name || Path(g).EndsWith("/" + name));
+        return Active().FirstOrDefault(g => ("/" + Path(g)).EndsWith("/" + name));
     }
 
     static string Path(GameObject g)

@@ -15,6 +15,12 @@ public static partial class Scenes
             case 1:
                 Menu();
                 break;
+            case 2:
+            case 3:
+            case 4:
+            case 5:
+                Level(n == 5);
+                break;
             default:
                 Console.WriteLine("-- scene " + n + " is not made yet");
                 return;

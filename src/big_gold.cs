@@ -24,9 +24,9 @@ using UnityEngine;
         void OnTriggerEnter2D(Collider2D c)
         {
             //如果碰撞到玩家则触发金币加倍
-            if (c.tag == "player")
+            if (c.tag == "Player")
             {
-                // Colliders tagged "player" must have player_move.
+                // Colliders tagged "Player" must have player_move.
                 c.GetComponent<player_move>().DoubleGold();
             }
         }
