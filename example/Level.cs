@@ -52,6 +52,12 @@ public static partial class Scenes
         }
 
         Scroll(Obj("bg"), 0.1f).mat = new Material { name = "bg" };
+        UV_animation uv = Rend(Obj("uv_effect", null, 0, 2)).gameObject.AddComponent<UV_animation>();
+        uv.width = 4;
+        uv.hight = 2;
+        UIViewport viewport = Obj("Viewport Camera").AddComponent<Camera>().gameObject.AddComponent<UIViewport>();
+        viewport.topLeft = Obj("topLeft", null, -4, 3).transform;
+        viewport.bottomRight = Obj("bottomRight", null, 4, -1).transform;
         heiying hy = Obj("heiying", null, 0, 0).AddComponent<heiying>();
         hy.gameObject.AddComponent<Animation>();
         fire_yu fy = Obj("fire_yu", null, 9, 0).AddComponent<fire_yu>();

@@ -14,6 +14,13 @@ public static partial class Scenes
         m.guanyu = Obj("guanyu", root, active: false);
         m.yinyue = Sprite("yinyue", root, "yinyue");
         m.yinYueImg = Obj("yinYueImg", root);
+        UISprite star = Sprite("texiao", root, "star0");
+        star.atlas = new UIAtlas { spriteList = { "star0", "star1", "star2", "star3" } };
+        ui_texiao texiao = star.gameObject.AddComponent<ui_texiao>();
+        texiao.name = "star";
+        texiao.speed = 0.1f;
+        UISprite tip = Sprite("tip", root, "tip");
+        tip.gameObject.AddComponent<alpha>().sprite = tip;
 
         GameObject shezhi = m.shezhi = Obj("shezhi", root, active: false);
         m.gou = new[] { Obj("gou0", shezhi), Obj("gou1", shezhi, active: false) };

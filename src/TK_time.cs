@@ -18,10 +18,11 @@ public class TK_time : MonoBehaviour
     void Update()
     {
         time -= Time.deltaTime;
-        // Nothing stops the countdown, so this branch repeats on every later frame.
+        // The countdown stops here, so the run ends once.
         if (time <= 0)
         {
             sm.Over((int)sm.dis, sm.gold);
+            enabled = false;
             // Zero halts all movement scaled by the shared factor.
             bg_move.time = 0;
         }

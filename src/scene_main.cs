@@ -158,8 +158,9 @@ public class scene_main : MonoBehaviour {
         dis_ui.text = dis.ToString();
         if (player_inspector.zy[1])
         {
-            // With zy[1] the label shows gold*1.5 but no gold is saved on this path.
+            // With zy[1] the run's gold, half again, is shown and saved.
             gold_ui.text = (gold + gold * 0.5f).ToString();
+            PlayerPrefs.SetInt("jinbi", (int)(gold + gold * 0.5f) + PlayerPrefs.GetInt("jinbi"));
         }
         else {
             gold_ui.text = gold.ToString();

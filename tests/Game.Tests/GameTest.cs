@@ -35,6 +35,18 @@ public abstract class GameTest : System.IDisposable
         foreach (string line in lines) Host.Run(line);
     }
 
+    protected const string Player = "player(Clone)";
+
+    /// <summary>Through the menu to scene 2, or 5 in quiz mode, with these loadout clicks ("dj/0"), then the frames given.</summary>
+    protected static player_move Play(double seconds, bool quiz, params string[] clicks)
+    {
+        Run("wait 2.2", "send changeScene", "send goToJM3", "wait 1.1");
+        foreach (string c in clicks) Run("click " + c);
+        Run(quiz ? "send play_TKZC" : "send play", "wait 0.1", "wait " + seconds);
+        Assert.Equal(quiz ? 5 : 2, Engine.Scene);
+        return Find(Player).GetComponent<player_move>();
+    }
+
     protected static GameObject Find(string name)
     {
         return Host.Find(name);

@@ -4,18 +4,6 @@ using Xunit;
 
 public class RunTests : GameTest
 {
-    const string Player = "player(Clone)";
-
-    /// <summary>Through the menu to scene 2 with these loadout clicks ("dj/0"), then the frames given.</summary>
-    static player_move Play(double seconds, params string[] clicks)
-    {
-        Run("wait 2.2", "send changeScene", "send goToJM3", "wait 1.1");
-        foreach (string c in clicks) Run("click " + c);
-        Run("send play", "wait 0.1", "wait " + seconds);
-        Assert.Equal(2, Engine.Scene);
-        return Find(Player).GetComponent<player_move>();
-    }
-
     static Rigidbody2D Body() { return Find(Player).GetComponent<Rigidbody2D>(); }
 
     static float Fill() { return Find("energy").GetComponent<UISprite>().fillAmount; }
@@ -29,7 +17,7 @@ public class RunTests : GameTest
     [Fact]
     public void SpawnPlacesThePlayerAboveGroundThatIsNotCaoAndHandsItOn()
     {
-        player_move pm = Play(0.1);
+        player_move pm = Play(0.1, false);
         Vector3 p = pm.transform.position;
         Assert.True(p.x <= -4 || p.x >= -2, "not above cao: " + p.x);
         Assert.Equal(-2.5f + 1.6f, p.y, 3);
@@ -43,7 +31,7 @@ public class RunTests : GameTest
     [Fact]
     public void LoadoutDressesThePlayerAndTheOpeningRuns()
     {
-        player_move pm = Play(0.5, "js/1", "zq/1");
+        player_move pm = Play(0.5, false, "js/1", "zq/1");
         Vector3 start = pm.transform.position;
         Assert.Equal("5/1", Find(Player).GetComponent<ui_animation>().img[0].name);
         Assert.Equal(new Vector2(1f, -0.53f), (Vector2)(Vector3)pm.GetComponent<BoxCollider2D>().offset);
@@ -67,7 +55,7 @@ public class RunTests : GameTest
     [Fact]
     public void JumpsTwiceUntilLandingAndGlidesOnlyInTheAir()
     {
-        Play(1);
+        Play(1, false);
         Run("key Space");
         Assert.Equal(0, Body().velocity.y);
         Run("touch " + Player + " ground", "key Space");
@@ -97,7 +85,7 @@ public class RunTests : GameTest
     [Fact]
     public void TheWorldScrollsAtTheSharedSpeedAndMakesSegmentsAndCards()
     {
-        Play(1);
+        Play(1, false);
         Material bg = Find("bg").GetComponent<bg_move>().mat;
         GameObject segment = Find("segment(Clone)");
         float x = segment.transform.position.x, offset = bg.GetTextureOffset("_MainTex").x;
@@ -131,7 +119,7 @@ public class RunTests : GameTest
     [Fact]
     public void CoinsPayGoldAndEnergyAndAHiddenCoinOnlyEnergy()
     {
-        player_move pm = Play(1);
+        player_move pm = Play(1, false);
         Coins(2);
         scene_main sm = Find("UI Root").GetComponent<scene_main>();
         Assert.Equal(1, sm.gold);
@@ -146,7 +134,7 @@ public class RunTests : GameTest
     [Fact]
     public void TheMagnetPullsCoinsAndABigCoinSticksAndPaysAFifth()
     {
-        player_move pm = Play(1);
+        player_move pm = Play(1, false);
         pm.a_gold.SetActive(true);
         GameObject coin = Find("coin1");
         Run("touch a_gold coin1", "wait 0.5");
@@ -176,7 +164,7 @@ public class RunTests : GameTest
     [InlineData(12)]
     public void AFullBarFiresTheOwnedItemCardAndSpendsIt(int card)
     {
-        player_move pm = Play(5, "dj/" + card);
+        player_move pm = Play(5, false, "dj/" + card);
         Coins(20);
         Run("wait 0.1");
         Assert.Equal(0, PlayerPrefs.GetInt((card + 24).ToString()));
@@ -200,7 +188,7 @@ public class RunTests : GameTest
     [Fact]
     public void BoostsRestartTheBarAtAQuarterAndAddEnergyEachSecond()
     {
-        Play(1, "zy/0", "zy/5");
+        Play(1, false, "zy/0", "zy/5");
         float fill = Fill();
         Run("wait 2");
         Assert.Equal(fill + 0.02f, Fill(), 3);
@@ -212,7 +200,7 @@ public class RunTests : GameTest
     [Fact]
     public void AMonsterSpendsAShieldHitThenKills()
     {
-        player_move pm = Play(1);
+        player_move pm = Play(1, false);
         Run("touch " + Player + " monster");
         Assert.True(pm.hudun.GetComponent<Animation>().IsPlaying("hundun"));
         Assert.True(pm.ishudun);
@@ -238,7 +226,7 @@ public class RunTests : GameTest
     [InlineData(5)]
     public void APickedCardGivesAHazard(int hazard)
     {
-        player_move pm = Play(5);
+        player_move pm = Play(5, false);
         Coins(5);
         Run("wait 10");
         GameObject card = Find("kapai(Clone)");
