@@ -9,10 +9,10 @@ public static partial class Scenes
 {
     static void Level(bool quiz)
     {
-        Camera cam = Obj("Main Camera", null, 0, 0).AddComponent<Camera>();
+        Camera cam = Obj("Main Camera").AddComponent<Camera>();
         cam.gameObject.tag = "MainCamera";
         cam.transform.position = new Vector3(0, 0, -10);
-        Camera uiCam = Obj("UI Camera", null, 0, 0).AddComponent<Camera>();
+        Camera uiCam = Obj("UI Camera").AddComponent<Camera>();
         uiCam.orthographicSize = 1;
         GameObject prefabs = Obj("prefabs", active: false);
 
@@ -58,7 +58,7 @@ public static partial class Scenes
         UIViewport viewport = Obj("Viewport Camera").AddComponent<Camera>().gameObject.AddComponent<UIViewport>();
         viewport.topLeft = Obj("topLeft", null, -4, 3).transform;
         viewport.bottomRight = Obj("bottomRight", null, 4, -1).transform;
-        heiying hy = Obj("heiying", null, 0, 0).AddComponent<heiying>();
+        heiying hy = Obj("heiying").AddComponent<heiying>();
         hy.gameObject.AddComponent<Animation>();
         fire_yu fy = Obj("fire_yu", null, 9, 0).AddComponent<fire_yu>();
         fy.ui = warning.transform;

@@ -44,7 +44,7 @@ public static partial class Scenes
         m.jm2_lipinhe = Obj("lipinhe", jm2, active: false);
         li_wu_he gifts = Obj("li_wu_he", m.jm2_lipinhe).AddComponent<li_wu_he>();
         gifts.btns = Enumerable.Range(0, 3).Select(i => Sprite("tab" + i, gifts.gameObject, "tab" + i)).ToArray();
-        foreach (UISprite tab in gifts.btns) tab.gameObject.AddComponent<li_wu_he_>().count = gifts.btns.ToList().IndexOf(tab);
+        for (int i = 0; i < gifts.btns.Length; i++) gifts.btns[i].gameObject.AddComponent<li_wu_he_>().count = i;
         gifts.allbtn = Enumerable.Range(0, 3).Select(i => Obj("panel" + i, m.jm2_lipinhe, active: i == 0)).ToArray();
 
         m.jm2_shoucang = Obj("shoucang", jm2, active: false);

@@ -179,16 +179,7 @@ namespace UnityEngine
         /// <summary>Calls a script's method, public or private, by name; null where it has none.</summary>
         public static object Call(Component target, string method, params object[] args)
         {
-            string key = target.GetType().FullName + "." + method + "/" + args.Length;
-            if (!methods.TryGetValue(key, out MethodInfo m))
-            {
-                for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
-                {
-                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
-                }
-                methods[key] = m;
-            }
+            MethodInfo m = Method(target, method, args.Length);
             if (m == null) return null;
             try
             {
@@ -207,12 +198,22 @@ namespace UnityEngine
 
         public static bool Has(Component target, string method, int argCount)
         {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            return Method(target, method, argCount) != null;
+        }
+
+        static MethodInfo Method(Component target, string method, int argCount)
+        {
+            string key = target.GetType().FullName + "." + method + "/" + argCount;
+            if (!methods.TryGetValue(key, out MethodInfo m))
             {
-                if (t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .Any(x => x.Name == method && x.GetParameters().Length == argCount)) return true;
+                for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
+                {
+                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == argCount);
+                }
+                methods[key] = m;
             }
-            return false;
+            return m;
         }
 
         static void Report(Exception e)

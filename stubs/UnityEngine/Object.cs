@@ -172,7 +172,7 @@ namespace UnityEngine
 
         public Vector3 localScale { get { return scale; } set { scale = value; } }
 
-        Vector3 lossyScale { get { return par == null ? scale : Vector3.Scale(par.lossyScale, scale); } }
+        internal Vector3 lossyScale { get { return par == null ? scale : Vector3.Scale(par.lossyScale, scale); } }
 
         public Vector3 position
         {

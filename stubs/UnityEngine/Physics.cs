@@ -56,8 +56,7 @@ namespace UnityEngine
             foreach (BoxCollider2D box in Engine.objects.Where(o => o.activeInHierarchy)
                 .SelectMany(o => o.components.OfType<BoxCollider2D>()).Where(b => b.enabled))
             {
-                Vector3 s = box.transform.localScale;
-                for (Transform p = box.transform.parent; p != null; p = p.parent) s = Vector3.Scale(s, p.localScale);
+                Vector3 s = box.transform.lossyScale;
                 Vector2 center = box.transform.position + Vector3.Scale(box.offset, s);
                 float hx = Math.Abs(box.size.x * s.x) / 2, hy = Math.Abs(box.size.y * s.y) / 2;
                 float near = 0, far = float.MaxValue;

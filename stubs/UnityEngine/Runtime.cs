@@ -31,7 +31,6 @@ namespace UnityEngine
         public static void Quit() { Engine.Quit = true; }
 
         /// <summary>The host makes scene n at the end of the frame.</summary>
-        [Obsolete("Use SceneManager.LoadScene")]
         public static void LoadLevel(int n) { Engine.sceneToLoad = n; }
     }
 

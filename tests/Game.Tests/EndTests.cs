@@ -4,7 +4,7 @@ using Xunit;
 
 public class EndTests : GameTest
 {
-    static scene_main Main() { return Find("UI Root").GetComponent<scene_main>(); }
+    static scene_main Scene() { return Find("UI Root").GetComponent<scene_main>(); }
 
     static string Text(string name) { return Find(name).GetComponent<UILabel>().text; }
 
@@ -19,8 +19,8 @@ public class EndTests : GameTest
     public void GameOverShowsTheRunAndSavesItsRewardsAndSpendsTheBoosts()
     {
         Play(5, false, "zy/3");
-        Main().gold = 40;
-        Main().dis = 250.5f;
+        Scene().gold = 40;
+        Scene().dis = 250.5f;
         Kill();
         Assert.Null(Find(Player));
         Assert.Equal("2700", Text("score"));
@@ -45,7 +45,7 @@ public class EndTests : GameTest
     public void HonourIsHundredsOfDistanceRoundedUpAndHalfAgainWithBoostTwo(int dis, bool boost, int honour)
     {
         Play(0.1, false, boost ? "zy/2" : "zy/0");
-        Main().Over(dis, 0);
+        Scene().Over(dis, 0);
         Assert.Equal(honour.ToString(), Text("honor"));
         Assert.Equal(honour, PlayerPrefs.GetInt("huanneng"));
     }
@@ -55,7 +55,7 @@ public class EndTests : GameTest
     {
         Play(0.1, false, "zy/1");
         PlayerPrefs.SetInt("jinbi", 100);
-        Main().Over(0, 41);
+        Scene().Over(0, 41);
         Assert.Equal("61.5", Text("gold"));
         Assert.Equal(161, PlayerPrefs.GetInt("jinbi"));
         Assert.Equal(0, PlayerPrefs.GetInt("9"));
@@ -122,11 +122,11 @@ public class EndTests : GameTest
         Run("send " + right);
         Assert.Null(Find("timu_panel"));
         Assert.Equal(1, bg_move.time);
-        Assert.Equal(100, Main().gold);
+        Assert.Equal(100, Scene().gold);
 
         Run("wait 10.1");
         Run("send " + (new[] { "B", "A", "C", "C", "C" }[ltm.i] == "A" ? "B" : "A"));
-        Assert.Equal(100, Main().gold);
+        Assert.Equal(100, Scene().gold);
     }
 
     [Fact]
