@@ -69,6 +69,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in live) if (Runs(b) && b.started) Call(b, "LateUpdate");
             foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
             destroyQueue.Clear();
+            StopDeadCoroutines();
             if (asyncLoad != null && asyncLoad.allowSceneActivation)
             {
                 sceneToLoad = asyncLoad.scene;
@@ -84,6 +85,7 @@ namespace UnityEngine
         {
             sceneToLoad = -1;
             foreach (GameObject root in Roots) DestroyNow(root);
+            StopDeadCoroutines();
             Scene = n;
             loading++;
             BuildScene(n);
@@ -122,7 +124,6 @@ namespace UnityEngine
             g.destroyed = true;
             g.transform.parent = null;
             objects.Remove(g);
-            StopDeadCoroutines();
         }
 
         internal static void StopDeadCoroutines()
@@ -133,20 +134,19 @@ namespace UnityEngine
 
         internal static void Step(Coroutine co)
         {
+            bool more = false;
             try
             {
-                if (!co.routine.MoveNext())
-                {
-                    co.done = true;
-                    coroutines.Remove(co);
-                    return;
-                }
+                more = co.routine.MoveNext();
             }
             catch (Exception e)
             {
+                Report(e);
+            }
+            if (!more)
+            {
                 co.done = true;
                 coroutines.Remove(co);
-                Report(e);
                 return;
             }
             co.frame = frame;
