@@ -557,6 +557,7 @@ public class main : MonoBehaviour
     /// </summary>
     void play()//开始闯关
     {
+        istiankong = false;
         iicj.XZInspector();
         iicw.XZInspector();
         iidj.XZInspector();

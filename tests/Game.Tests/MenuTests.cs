@@ -243,4 +243,14 @@ public class MenuTests : GameTest
         Assert.Equal(5, Engine.Scene);
         Assert.True(main.istiankong);
     }
+
+    [Fact]
+    public void PlayAfterAQuizRunEndsInGameOver()
+    {
+        Play(1, true);
+        Run("send BackToMain", "wait 0.1");
+        Play(5, false);
+        Run("touch " + Player + " segment(Clone)/monster", "wait 0.6");
+        Assert.NotNull(Find("over"));
+    }
 }
