@@ -8,13 +8,6 @@ public class EndTests : GameTest
 
     static string Text(string name) { return Find(name).GetComponent<UILabel>().text; }
 
-    static void Kill()
-    {
-        GameObject monster = Find("segment(Clone)/monster");
-        monster.GetComponent<Collider2D>().enabled = true;
-        Run("touch " + Player + " segment(Clone)/monster", "wait 0.6");
-    }
-
     [Fact]
     public void GameOverShowsTheRunAndSavesItsRewardsAndSpendsTheBoosts()
     {

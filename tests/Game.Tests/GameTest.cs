@@ -47,6 +47,14 @@ public abstract class GameTest : System.IDisposable
         return Find(Player).GetComponent<player_move>();
     }
 
+    /// <summary>A monster's touch once the opening shield is gone, and the death animation's half second.</summary>
+    protected static void Kill()
+    {
+        GameObject monster = Find("segment(Clone)/monster");
+        monster.GetComponent<Collider2D>().enabled = true;
+        Run("touch " + Player + " segment(Clone)/monster", "wait 0.6");
+    }
+
     protected static GameObject Find(string name)
     {
         return Host.Find(name);

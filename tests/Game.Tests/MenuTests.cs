@@ -250,7 +250,7 @@ public class MenuTests : GameTest
         Play(1, true);
         Run("send BackToMain", "wait 0.1");
         Play(5, false);
-        Run("touch " + Player + " segment(Clone)/monster", "wait 0.6");
+        Kill();
         Assert.NotNull(Find("over"));
     }
 }
