@@ -64,10 +64,10 @@ public class fire_yu : MonoBehaviour {
 
     public void addFireYu() {
         // With speed 0 it fires as soon as each warning ends, every 1.5 seconds, for 5 seconds.
-        speed = 0;
         // StartCoroutine fails on an inactive object, so the check avoids leaving speed at 0 from
         // a start that would fail.
         if (gameObject.activeSelf) {        
+            speed = 0;
             StartCoroutine(yed_addFireYu());
         }
     }

@@ -48,7 +48,7 @@ public class scene_main : MonoBehaviour {
         }
 
         // Revive countdown: fill drops 0.3 per second, about 3.3 seconds, then falls back to the
-        // plain game-over panel.
+        // plain game-over panel, which saves the run's rewards.
         if (iscontinue)
         {
             yuan.fillAmount -= Time.deltaTime * 0.3f;
@@ -56,7 +56,7 @@ public class scene_main : MonoBehaviour {
                 iscontinue = false;
                 over_ui.transform.GetChild(0).gameObject.SetActive(true);
                 over_ui.transform.GetChild(1).gameObject.SetActive(false);
-                removeKaPai();
+                Over((int)dis, gold);
             }
         }
     }
@@ -132,7 +132,7 @@ public class scene_main : MonoBehaviour {
 
     /// <summary>
     /// zy[4] offers one revive per run: the flag is cleared after first use, so the next death goes
-    /// straight to the summary.
+    /// straight to the summary. The run's rewards are saved once, with the summary.
     /// </summary>
     public void Over(int dis,int gold)
     {
@@ -144,6 +144,7 @@ public class scene_main : MonoBehaviour {
             over_ui.transform.GetChild(0).gameObject.SetActive(false);
             over_ui.transform.GetChild(1).gameObject.SetActive(true);
             player_inspector.zy[4] = false;
+            return;
         }
         else
         {

@@ -58,6 +58,7 @@ public class EndTests : GameTest
     public void BoostFourOffersOneReviveThatRunsDownOrRespawns()
     {
         Play(5, false, "zy/4");
+        Scene().gold = 10;
         Kill();
         Assert.NotNull(Find("revive"));
         Assert.Null(Find("summary"));
@@ -72,14 +73,19 @@ public class EndTests : GameTest
         Kill();
         Assert.NotNull(Find("summary"));
         Assert.Null(Find("revive"));
+        Assert.Equal(10, PlayerPrefs.GetInt("jinbi"));
+        Assert.Equal(Text("honor"), PlayerPrefs.GetInt("huanneng").ToString());
     }
 
     [Fact]
     public void TheReviveRingRunsDownToTheSummary()
     {
         Play(5, false, "zy/4", "zy/0");
+        Scene().gold = 10;
         Kill();
+        Assert.Equal(0, PlayerPrefs.GetInt("jinbi"));
         Run("wait 3.5");
+        Assert.Equal(10, PlayerPrefs.GetInt("jinbi"));
         Assert.NotNull(Find("summary"));
         Assert.Null(Find("revive"));
         Assert.Equal(0, PlayerPrefs.GetInt("8"));
