@@ -412,7 +412,8 @@ public class player_move : MonoBehaviour {
             ins_dx1 ins = gs[i].GetComponent<ins_dx1>();
             ins.changeShuiMu1();
         }
-        StartCoroutine(yedShuiMu());
+        // Run on scene_main, so a death within the four seconds still ends the change.
+        over_ui.StartCoroutine(yedShuiMu());
     }
     IEnumerator yedShuiMu() {
         yield return new WaitForSeconds(4);
@@ -499,7 +500,8 @@ public class player_move : MonoBehaviour {
     /// </summary>
     void changeTime() {
         Time.timeScale = 0.5f;
-        StartCoroutine(yedTime());
+        // Run on scene_main, so a death within the four seconds still restores the time scale.
+        over_ui.StartCoroutine(yedTime());
     }
     IEnumerator yedTime() {
         yield return new WaitForSeconds(4);
@@ -587,6 +589,7 @@ public class player_move : MonoBehaviour {
     }
     public void ToDead() {
         bg_move.time = 0;
+        ischong_ci = false;
         GetComponent<Animation>().Play("player_dead");
         rigidbody2d.isKinematic = true;
         StartCoroutine(yead_dead());
@@ -716,7 +719,8 @@ public class player_move : MonoBehaviour {
         anchor2.side = UIAnchor.Side.BottomLeft;
         anchor1.enabled = true;
         anchor2.enabled = true;
-        StartCoroutine(yedXuanYun());
+        // Run on scene_main, so a death within the ten seconds still swaps the anchors back.
+        over_ui.StartCoroutine(yedXuanYun());
     }
     IEnumerator yedXuanYun() {
         yield return new WaitForSeconds(10);

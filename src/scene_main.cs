@@ -95,12 +95,14 @@ public class scene_main : MonoBehaviour {
 
 
     /// <summary>
-    /// Scene index 1 is loaded; speed and time scale are reset as static state survives the load.
+    /// Scene index 1 is loaded; speed, time scale and the jellyfish flag are reset as static state
+    /// survives the load.
     /// </summary>
     void BackToMain() {
         Application.LoadLevel(1);
         bg_move.time = 1;
         Time.timeScale = 1;
+        player_move.ischangeSM = false;
     }
 
     void Resurrection() {

@@ -178,11 +178,30 @@ public class RunTests : GameTest
             case 3: Assert.True(Body().isKinematic && bg_move.time == 3); break;
             case 4: Coins(1); Assert.Equal(11, pm.over_ui.gold); break;
             case 5: Assert.Equal(0.25f, pm.transform.localScale.x); break;
-            case 8: Assert.True(player_move.ischangeSM); break;
+            case 8:
+                Assert.True(player_move.ischangeSM);
+                Kill();
+                Run("wait 3.5");
+                Assert.False(player_move.ischangeSM);
+                break;
             case 10: Assert.True(player_move.ischangePX && !Find("crab0").GetComponent<Renderer>().enabled); break;
             case 11: Assert.True(player_move.ischangePX && pm.a_gold.activeSelf); break;
-            case 12: Assert.Equal(0.5f, Time.timeScale); break;
+            case 12:
+                Assert.Equal(0.5f, Time.timeScale);
+                Kill();
+                Run("wait 7.5");
+                Assert.Equal(1, Time.timeScale);
+                break;
         }
+    }
+
+    [Fact]
+    public void LeavingARunEndsTheJellyfishCard()
+    {
+        Play(5, false, "dj/8");
+        Coins(20);
+        Run("wait 0.1", "send Pause", "send BackToMain", "wait 0.1");
+        Assert.False(player_move.ischangeSM);
     }
 
     [Fact]
@@ -244,7 +263,8 @@ public class RunTests : GameTest
             case 4: Assert.Equal(0, bg_move.time); break;
             case 5:
                 Assert.True(Find("jump_btn").transform.localPosition.x > 0 && Find("glide_btn").transform.localPosition.x < 0);
-                Run("wait 10.1");
+                Kill();
+                Run("wait 9.5");
                 Assert.True(Find("jump_btn").transform.localPosition.x < 0 && Find("glide_btn").transform.localPosition.x > 0);
                 break;
         }
