@@ -54,8 +54,6 @@ public class scene_main : MonoBehaviour {
             yuan.fillAmount -= Time.deltaTime * 0.3f;
             if (yuan.fillAmount <= 0){
                 iscontinue = false;
-                over_ui.transform.GetChild(0).gameObject.SetActive(true);
-                over_ui.transform.GetChild(1).gameObject.SetActive(false);
                 Over((int)dis, gold);
             }
         }
