@@ -26,14 +26,14 @@ public class player_move : MonoBehaviour {
 
     public System.Collections.ArrayList list = new System.Collections.ArrayList();
 
-    int hundun_count;
+    int hudun_count;
     public UILabel dis_ui;
     public UILabel gold_ui;
     float energy;
     public UISprite slider;
     public scene_main over_ui;
     public ins_big_gold ibg;
-    bool isfist;
+    bool isfirst;
     float dt;
     bool ischange_gold;
     bool ischong_ci;
@@ -172,10 +172,10 @@ public class player_move : MonoBehaviour {
         bg_move.time = 0;
         ishudun = true;
         // A count of 100 means ordinary hits only replay the shield animation instead of killing.
-        hundun_count = 100;
+        hudun_count = 100;
         yield return new WaitForSeconds(1);
         bg_move.time = 1;
-        isfist = true;
+        isfirst = true;
         hudun.SetActive(true);
 
         if (player_inspector.zq[0]||player_inspector.zq[1]||player_inspector.zq[2])
@@ -197,7 +197,7 @@ public class player_move : MonoBehaviour {
     /// </summary>
     void closeHuDun()
     {
-        hundun_count = 1;
+        hudun_count = 1;
         dead();
     }
 
@@ -212,13 +212,13 @@ public class player_move : MonoBehaviour {
 
 
         // Walks the player right after spawn until x reaches -1.5, then stops.
-        if (isfist) {
+        if (isfirst) {
             if (transform.position.x < -1.5f)
             {
                 transform.Translate(transform.right * Time.deltaTime);
             }
             else {
-                isfist = false;
+                isfirst = false;
             }
         }
         if (Input.GetKeyDown(KeyCode.Space)) {
@@ -380,7 +380,7 @@ public class player_move : MonoBehaviour {
     {
         hudun.SetActive(true);
         ishudun = true;
-        hundun_count = 100;
+        hudun_count = 100;
         StartCoroutine(yedHuDun());
     }
     /// <summary>
@@ -551,8 +551,8 @@ public class player_move : MonoBehaviour {
 
         if (ishudun)
         {
-            hundun_count--;
-            if (hundun_count <= 0)
+            hudun_count--;
+            if (hudun_count <= 0)
             {
                 hudun.SetActive(false);
                 ishudun = false;
@@ -575,7 +575,7 @@ public class player_move : MonoBehaviour {
     /// <summary>
     /// Waits 0.5 seconds for the death animation before showing game over or reviving in sky mode.
     /// </summary>
-    IEnumerator yead_dead() {
+    IEnumerator yed_dead() {
         yield return new WaitForSeconds(0.5f);
         if (main.istiankong)
         {
@@ -592,7 +592,7 @@ public class player_move : MonoBehaviour {
         ischong_ci = false;
         GetComponent<Animation>().Play("player_dead");
         rigidbody2d.isKinematic = true;
-        StartCoroutine(yead_dead());
+        StartCoroutine(yed_dead());
     }
 
 
