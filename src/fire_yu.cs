@@ -51,7 +51,7 @@ public class fire_yu : MonoBehaviour {
         ui.position = c1.ScreenToWorldPoint(new Vector3(c1.WorldToScreenPoint(ui.position).x, y, 0));
         ui.gameObject.SetActive(true);
 
-        g = Instantiate(yu, transform.position, Quaternion.identity) as GameObject;
+        g = Instantiate(yu, transform.position, Quaternion.identity);
         StartCoroutine(yed_fire());
 
     }

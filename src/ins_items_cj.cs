@@ -18,7 +18,7 @@ public class ins_items_cj : MonoBehaviour
         {
             if (player_ins.kapai[i+15] > 0)
             {
-                go = Instantiate(item) as GameObject;
+                go = Instantiate(item);
                 go.name = i.ToString();
                 go.transform.parent = transform;
                 go.transform.localScale = new Vector3(1, 1, 1);

@@ -18,7 +18,7 @@ public class ins_items_cw : MonoBehaviour {
         {
             if (player_ins.kapai[i+6] > 0)
             {
-                go = Instantiate(item) as GameObject;
+                go = Instantiate(item);
                 go.name = i.ToString();
                 go.transform.parent = transform;
                 go.transform.localScale = new Vector3(1, 1, 1);

@@ -17,7 +17,7 @@ public class ins_items_zq : MonoBehaviour {
 		{
             if (player_ins.kapai[i+3] > 0)
 			{
-				go = Instantiate(item) as GameObject;
+				go = Instantiate(item);
 				go.name = i.ToString();
 				go.transform.parent = transform;
 				go.transform.localScale = new Vector3(1, 1, 1);

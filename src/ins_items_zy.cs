@@ -15,7 +15,7 @@ public class ins_items_zy : MonoBehaviour {
         {
             if (player_ins.kapai[i+8] > 0)
             {
-                go = Instantiate(item) as GameObject;
+                go = Instantiate(item);
                 go.name = i.ToString();
                 go.transform.parent = transform;
                 go.transform.localScale = new Vector3(1, 1, 1);

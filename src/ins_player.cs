@@ -28,7 +28,7 @@ public class ins_player : MonoBehaviour {
                 // Places the player 1.6 units above the hit point so it lands on, not inside, the
                 // ground.
                 Vector3 v = new Vector3(hit2d.point.x, hit2d.point.y + 1.6f, 0);
-                GameObject g = Instantiate(player, v, Quaternion.identity) as GameObject;
+                GameObject g = Instantiate(player, v, Quaternion.identity);
                 // Spawned player is handed to the UI, shadow and fire scripts, which hold nothing
                 // until this runs.
                 main_ui.player = g.GetComponent<player_move>();
