@@ -24,7 +24,7 @@ public class player_move : MonoBehaviour {
     public GameObject heiying;
     public  fire_yu fy;
 
-    public System.Collections.ArrayList list = new System.Collections.ArrayList();
+    public ArrayList list = new ArrayList();
 
     int hudun_count;
     public UILabel dis_ui;
