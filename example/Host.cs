@@ -70,7 +70,8 @@ public static class Host
                 break;
             case "touch/3":
             case "leave/3":
-                if (Find(w[1]) != null && Find(w[2]) != null) Engine.Contact(Find(w[1]), Find(w[2]), w[0] == "touch");
+                GameObject a = Find(w[1]), b = Find(w[2]);
+                if (a != null && b != null) Engine.Contact(a, b, w[0] == "touch");
                 break;
             case "show/1":
                 foreach (GameObject root in Engine.Roots) Show(root, "");
@@ -111,8 +112,9 @@ public static class Host
     static void Show(GameObject g, string indent)
     {
         if (!g.activeInHierarchy) return;
-        string text = g.GetComponent<UILabel>() != null ? " \"" + g.GetComponent<UILabel>().text + "\""
-            : g.GetComponent<UISprite>() != null ? " [" + g.GetComponent<UISprite>().spriteName + "]" : "";
+        UILabel label = g.GetComponent<UILabel>();
+        UISprite sprite = g.GetComponent<UISprite>();
+        string text = label != null ? " \"" + label.text + "\"" : sprite != null ? " [" + sprite.spriteName + "]" : "";
         Console.WriteLine(indent + g.name + text);
         for (int i = 0; i < g.transform.childCount; i++) Show(g.transform.GetChild(i).gameObject, indent + "  ");
     }

@@ -87,7 +87,8 @@ namespace UnityEngine
             {
                 foreach (GameObject g in GameObject.FindGameObjectsWithTag("MainCamera"))
                 {
-                    if (g.GetComponent<Camera>() != null) return g.GetComponent<Camera>();
+                    Camera camera = g.GetComponent<Camera>();
+                    if (camera != null) return camera;
                 }
                 return null;
             }
